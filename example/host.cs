@@ -52,7 +52,6 @@ public static class host {
 			p.gameObject.tag = "Player";
 			p.transform.position = new Vector3 (-1, 0, 0);
 			p.gameObject.AddComponent<Rigidbody> ();
-			p.gameObject.AddComponent<Animation> ();
 			p.gameObject.AddComponent<AudioSource> ();
 			p.gameObject.AddComponent<Collider> ();
 			p.pw = p;

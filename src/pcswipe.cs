@@ -84,7 +84,7 @@ public class pcswipe : MonoBehaviour {
 	{
 		// Crash: control stops, the pizza drops under physics, the guard arrives after 1 s, and
 		// game over follows after 2 s.
-		if (col.gameObject.tag == "hurdle") {
+		if (col.gameObject.tag == "hurdle" && iscol) {
 			CancelInvoke("guradcon");
 			pause.SetActive(false);
 			gamecontroler.paueme =false;
@@ -158,7 +158,7 @@ public class pcswipe : MonoBehaviour {
 			Invoke ("jumpsound",0.8f);
 			
 			playermodel.GetComponent<Animation>().Play(upanim.name);
-			GetComponent<Animation>()[upanim.name].speed = 0.65f;
+			playermodel.GetComponent<Animation>()[upanim.name].speed = 0.65f;
 			
 			Invoke("runmode",0.7f);
 			

@@ -19,6 +19,7 @@ public class gametests {
 		play.run ("drag 100 100 100 300", "wait 0.02");
 		Assert.Equal (new Vector3 (0, 7, 0), GameObject.Find ("player").GetComponent<Rigidbody> ().velocity);
 		Assert.Contains (" up |", host.state ());
+		Assert.Equal (0.65f, GameObject.Find ("playermodel").GetComponent<Animation> ()["up"].speed);
 		Assert.DoesNotContain ("jump", play.run ("wait 0.7"));
 		Assert.Contains ("sound jump", play.run ("wait 0.1"));
 	}
