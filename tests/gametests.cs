@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 13: the game, through the example's scene 2, then the rules they rest on.
+/// The game, through the example's scene 2, then the rules it rests on.
 /// </summary>
 public class gametests {
 	

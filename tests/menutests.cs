@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 7: the main menu and the story, through the example's scenes 0 and 1.
+/// The main menu and the story, through the example's scenes 0 and 1.
 /// </summary>
 public class menutests {
 	
