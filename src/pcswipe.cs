@@ -41,7 +41,7 @@ public class pcswipe : MonoBehaviour {
 	
 	bool ischage;
 	bool iscontrol;
-	bool isup2;
+	bool canjump;
 	
 	
 	public bool isup;
@@ -66,7 +66,7 @@ public class pcswipe : MonoBehaviour {
 	void Start () {
 		pause.SetActive (true);
 		iscoin = 1;
-		isup2 = true;
+		canjump = true;
 		
 		coins =0;
 
@@ -93,7 +93,7 @@ public class pcswipe : MonoBehaviour {
 			Rigidbody r1 = pizza.AddComponent<Rigidbody> ();
 			r1.mass = 100.0f;
 			r1.useGravity =true;
-			StartCoroutine (guradcon2());
+			StartCoroutine (guardarrives());
 			PlayAudioClip(diesound, transform.position, 2.0f);
 			StartCoroutine (wait ());
 			pw.enabled =false;
@@ -133,7 +133,7 @@ public class pcswipe : MonoBehaviour {
 	{
 		
 	}
-	IEnumerator guradcon2 ()
+	IEnumerator guardarrives ()
 	{
 		yield return new WaitForSeconds (1.0f);
 		
@@ -214,12 +214,12 @@ public class pcswipe : MonoBehaviour {
 			
 			currentSwipe.Normalize ();
 			//if up
-			if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f && isup2) {
+			if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f && canjump) {
 				
 				
-				// isup2 comes back through jumpagain after 1 s, which allows at most one jump per
+				// canjump comes back through jumpagain after 1 s, which allows at most one jump per
 				// second.
-				isup2 = false;
+				canjump = false;
 				Invoke("jumpagain",1);
 				
 				
@@ -278,7 +278,7 @@ public class pcswipe : MonoBehaviour {
 	
 	public void jumpagain ()
 	{
-		isup2 = true;
+		canjump = true;
 	}
 	public void jumpsound ()
 	{
@@ -314,10 +314,10 @@ public class pcswipe : MonoBehaviour {
 				
 				currentSwipe.Normalize ();
 				//if up
-				if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f && isup2) {
+				if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f && canjump) {
 					
 					
-					isup2 = false;
+					canjump = false;
 					Invoke("jumpagain",1);
 					
 					
